@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class gameCenter : MonoBehaviour {
+   
+    void Start () {
+	
+	}
+
+    void Update () {
+	
+	}
+}
