@@ -12,6 +12,6 @@ public class buyFromMarket : MonoBehaviour {
     }
 
     void OnClick () {
-   
+        sm.buyItem(productId, 0, false);
     }
 }

@@ -11,7 +11,7 @@ public class roadScript : MonoBehaviour {
 	int[][] treeRestricts;
 	Sprite[] trees;
 	public Transform mainCar;
-	int seaId;
+	int seaId = -1;
 	int roadChangedNo;
 	// Use this for initialization
 	void Start () {
@@ -146,7 +146,7 @@ public class roadScript : MonoBehaviour {
 			{
 				if (tileBacks[i] == 3)
 				{
-					// Keeps the last index holding tile 3. If there is none, seaId stays 0.
+					// Keeps the last index holding tile 3. If there is none, seaId stays -1 and no tile is the sea.
 					seaId = i;
 				}
 				GameObject t1 = addTile(tileBacks[i]);

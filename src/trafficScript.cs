@@ -41,7 +41,7 @@ public class trafficScript : MonoBehaviour {
 		{
 			isMultiWay = true;
 		}
-		if (PlayerPrefs.GetInt("leftHand",0)==1)
+		if (PlayerPrefs.GetInt("leftHand",1)==1)
 		{
 			isUK = true;
 		}
@@ -103,8 +103,7 @@ public class trafficScript : MonoBehaviour {
 				lastPoint = Camera.main.transform.position;
 				if (activeGameObjects.Count < 15)
 				{
-					// The integer upper bound is exclusive, so this is always 1.
-					int carsToMake = Random.Range (1,2);
+					int carsToMake = Random.Range (1,3);
 					if (isMultiWay)
 						carsToMake = 1;
 					// The first batch is 10 cars, placed 20, 30, … 110 above the camera.

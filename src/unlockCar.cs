@@ -29,7 +29,7 @@ public class unlockCar : MonoBehaviour {
 		float cost = cars[carChosen, 3];
 		if (cost>money)
 		{
-			s = "You don't have enough money to buy\n this map. Do you want some free money?";
+			s = "You don't have enough money to buy\n this car. Do you want some free money?";
 			// Only one yes handler should stay attached, so the buy handler is dropped before the
 			// free-money one is added, and the other way round below.
 			EventDelegate.Remove(yesButton.onClick, clickYes);
@@ -69,6 +69,8 @@ public class unlockCar : MonoBehaviour {
 	void clickNo()
 	{
 	EventDelegate.Remove(noButton.onClick, clickNo);
+		EventDelegate.Remove(yesButton.onClick, clickYes);
+		EventDelegate.Remove(yesButton.onClick, clickYesToStore);
 		ad.closeDialog();
 	}
 	void clickYesToStore()
