@@ -66,6 +66,7 @@ public class MenuTests : GameTest
         Assert.Equal("Store", text("title"));
         run("click store", "wait 1");
         Assert.Equal(0f, at("storePanel").x);
+        Assert.Equal(-140f, at("background").x);
         run("click storeBackButton", "wait 1");
         Assert.Equal(0f, at("carPanel").x);
         Assert.Equal(800f, at("storePanel").x);

@@ -21,6 +21,7 @@ public class RaceTests : GameTest
         startRace("oneWay");
         Assert.Equal("main", Engine.scene);
         Assert.Equal(6, get("tileset").transform.children.Count);
+        Assert.Equal(6, get("tileset").transform.children[0].children[0].children.Count);
         Assert.Equal("road", get("road1").GetComponent<SpriteRenderer>().sprite.name);
         Assert.Equal(18, traffic(true).Count + traffic(false).Count);
         Assert.Equal(10, traffic(true).Count);
