@@ -146,7 +146,7 @@ public class roadScript : MonoBehaviour {
 			{
 				if (tileBacks[i] == 3)
 				{
-					// Keeps the last index holding tile 3. If there is none, seaId stays -1 and no tile is the sea.
+					// Keeps the last index holding tile 3. With none, seaId stays -1: no tile is the sea.
 					seaId = i;
 				}
 				GameObject t1 = addTile(tileBacks[i]);
