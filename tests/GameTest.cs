@@ -38,11 +38,17 @@ public abstract class GameTest : IDisposable
         foreach (string command in commands) Program.command(command);
     }
 
-    // From the main panel to the race, through the car, mode and map panels, up to the frame in
-    // which the first traffic is placed.
+    // From the main panel through the car and mode panels to the maps.
+    protected void toMaps(string mode)
+    {
+        run("click play", "wait 1", "click carNext", "wait 1", "click " + mode, "wait 1");
+    }
+
+    // On to the race on the free map, up to the frame in which the first traffic is placed.
     protected void startRace(string mode)
     {
-        run("click play", "wait 1", "click carNext", "wait 1", "click " + mode, "wait 1", "click map0", "wait 0.02");
+        toMaps(mode);
+        run("click map0", "wait 0.02");
     }
 
     protected static GameObject get(string name)

@@ -155,7 +155,7 @@ public class MenuTests : GameTest
     [Fact]
     public void RacingModeIsStoredBeforeTheMaps()
     {
-        run("click play", "wait 1", "click carNext", "wait 1", "click twoWay", "wait 1");
+        toMaps("twoWay");
         Assert.Equal(1, PlayerPrefs.GetInt("selectedRacing"));
         Assert.Equal(0f, at("selectMapPanel").x);
         Assert.Equal("Select Map", text("title"));
@@ -165,7 +165,7 @@ public class MenuTests : GameTest
     public void AFreeOrBoughtMapStartsTheRace()
     {
         PlayerPrefs.SetInt("map2", 1);
-        run("click play", "wait 1", "click carNext", "wait 1", "click oneWay", "wait 1");
+        toMaps("oneWay");
         Assert.True(shown("map1Locked"));
         Assert.False(shown("map2Locked"));
         run("click map1", "wait 0.1");
@@ -179,7 +179,7 @@ public class MenuTests : GameTest
     [Fact]
     public void BuyingAMapTakesItsPrice()
     {
-        run("click play", "wait 1", "click carNext", "wait 1", "click oneWay", "wait 1");
+        toMaps("oneWay");
         PlayerPrefs.SetInt("money", 500);
         run("click map1", "click yes");
         Assert.Equal(200, PlayerPrefs.GetInt("money"));
@@ -191,7 +191,8 @@ public class MenuTests : GameTest
     [Fact]
     public void TooLittleMoneyForAMapOffersTheStore()
     {
-        run("click play", "wait 1", "click carNext", "wait 1", "click oneWay", "wait 1", "click map3");
+        toMaps("oneWay");
+        run("click map3");
         Assert.Contains("enough money", text("question"));
         run("click no");
         Assert.False(shown("questionDialog"));
