@@ -112,6 +112,7 @@ public class buyMoney : MonoBehaviour {
             System.DateTime origin = new System.DateTime(1970, 1, 1, 8, 0, 0, System.DateTimeKind.Utc);
             int timestamp = (int)(System.DateTime.UtcNow - origin).TotalSeconds;
             PlayerPrefs.SetInt("lastVideoWatchedTime", timestamp);
+            isVideoStatus = false;
         }
     }
 

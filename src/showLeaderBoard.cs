@@ -22,16 +22,5 @@ public class showLeaderBoard : MonoBehaviour {
            
         }
 
-        if (isScores)
-        {
-            Social.ShowLeaderboardUI();
-
-        }
-        else
-        {
-            Social.ShowAchievementsUI();
-
-        }
-
     }
 }

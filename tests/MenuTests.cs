@@ -234,8 +234,9 @@ public class MenuTests : GameTest
     public void LeaderboardAndAchievementsOpen()
     {
         run("click leaderboard", "click achievements");
-        Assert.Contains("[play games] leaderboard: [YOUR_LEADERBOARD_ID, 1]", output.ToString());
-        Assert.Contains("[play games] achievements", output.ToString());
+        string[] lines = output.ToString().Split('\n');
+        Assert.Single(lines, l => l.StartsWith("[play games] leaderboard: [YOUR_LEADERBOARD_ID, 1]"));
+        Assert.Single(lines, l => l.StartsWith("[play games] achievements"));
     }
 
     [Fact]
