@@ -11,17 +11,17 @@ public class displayAd : MonoBehaviour {
     bool is_ad_showed;
     public bool is_game_started;
     BannerView bannerView;
-    string ad_unit_ud =  "YOUR_INTERSTITIAL_AD_UNIT_ID";
-    string ad_banner_unity_id = "YOUR_BANNER_AD_UNIT_ID";
+    string ad_unit_id =  "YOUR_INTERSTITIAL_AD_UNIT_ID";
+    string ad_banner_unit_id = "YOUR_BANNER_AD_UNIT_ID";
 
 
 
     void Start () {
 
-        ad_unit_ud = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-        ad_banner_unity_id = "YOUR_BANNER_AD_UNIT_ID";
+        ad_unit_id = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+        ad_banner_unit_id = "YOUR_BANNER_AD_UNIT_ID";
         showAd();
-        bannerView = new BannerView(ad_banner_unity_id, AdSize.SmartBanner, AdPosition.Top);
+        bannerView = new BannerView(ad_banner_unit_id, AdSize.SmartBanner, AdPosition.Top);
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
@@ -44,7 +44,7 @@ public class displayAd : MonoBehaviour {
 
     public void loadAds()
     {
-        interstitial = new InterstitialAd(ad_unit_ud);
+        interstitial = new InterstitialAd(ad_unit_id);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);
     }

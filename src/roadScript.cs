@@ -171,7 +171,7 @@ public class roadScript : MonoBehaviour {
 	/// Makes six tree attempts. Odd i goes to row 1 (x -5.6 to -7.5) and even i to row 0 (x 6.3 to
 	/// 6.8). Each side stacks 3.2 apart from y -5: -5, -1.8, 1.4.
 	/// </summary>
-	void addTrees(Transform parentTransfrom, int treeNo)
+	void addTrees(Transform parentTransform, int treeNo)
 	{
 		float[,] widths = new float[,]{
 			{6.3f, 6.8f},
@@ -191,9 +191,9 @@ public class roadScript : MonoBehaviour {
 				GameObject tree = new GameObject("tree_"+treeNumber.ToString());
 				SpriteRenderer treeSprite = tree.AddComponent<SpriteRenderer>();
 				treeSprite.sprite = trees[treeNumber];
-				int sd = i%2;
+				int side = i%2;
 				float height;
-				if (sd == 1)
+				if (side == 1)
 				{
 					height = left*3.2f;
 					left++;
@@ -207,9 +207,9 @@ public class roadScript : MonoBehaviour {
 					treeSprite.sortingOrder = right;
 				}
 				treeSprite.sortingLayerName = "trees";
-				float x = Random.Range (widths[sd,0], widths[sd,1]);
+				float x = Random.Range (widths[side,0], widths[side,1]);
 				tree.transform.position = new Vector3(x, -5+height, 0f);
-				tree.transform.parent = parentTransfrom;
+				tree.transform.parent = parentTransform;
 
 			}
 		}

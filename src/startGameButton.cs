@@ -30,9 +30,9 @@ public class startGameButton : MonoBehaviour
         background.GetComponent<TweenPosition>().enabled = true;
         // Offsets start from the background tween's current end, so moves add up. If it ends at x
         // 0, two next moves end at -70 and then -140.
-        Vector3 a = bgTween.to;
-        Vector3 leftBg = a - new Vector3(70f, 0f, 0f);
-        Vector3 rightBg = a + new Vector3(70f, 0f, 0f);
+        Vector3 bgEnd = bgTween.to;
+        Vector3 leftBg = bgEnd - new Vector3(70f, 0f, 0f);
+        Vector3 rightBg = bgEnd + new Vector3(70f, 0f, 0f);
 
         if (main.tag == "backButton")
         {
@@ -49,7 +49,7 @@ public class startGameButton : MonoBehaviour
             bckScrn.from = left;
             bckScrn.to = center;
             bckScrn.Play();
-            bgTween.from = a;
+            bgTween.from = bgEnd;
             bgTween.to = rightBg;
             bgTween.Play();
             // getTitle throws for screens not listed in carSpec.getTitle.
@@ -72,16 +72,16 @@ public class startGameButton : MonoBehaviour
             nxtScrn.from = right;
             nxtScrn.to = center;
             nxtScrn.Play();
-            bgTween.from = a;
+            bgTween.from = bgEnd;
             bgTween.to = leftBg;
             bgTween.Play();
             mm.setTitle(carSpec.getTitle(nextScreen1.name));
             // Points the store back button at the screen being left, so Back from the store
             // returns there. It is found only while active.
-            GameObject btnB = GameObject.Find("storeBackButton");
-            if (btnB)
+            GameObject storeBackButton = GameObject.Find("storeBackButton");
+            if (storeBackButton)
             {
-                btnB.GetComponent<startGameButton>().backScreen = currentScreen1;
+                storeBackButton.GetComponent<startGameButton>().backScreen = currentScreen1;
             }
             mm.changeCurrentScreen(nextScreen1);
 
@@ -93,17 +93,17 @@ public class startGameButton : MonoBehaviour
         // Entering carPanel from either direction starts the car carousel. nextScreen1 is used
         // when both arguments are set.
         if((nextScreen1 != null && nextScreen1.name  == "carPanel") || (backScreen1 != null && backScreen1.name  == "carPanel")){
-            GameObject s = null;
+            GameObject carPanel = null;
             if (backScreen1 != null)
             {
-                s = backScreen1;
+                carPanel = backScreen1;
             }
 
             if (nextScreen1 != null)
             {
-                s = nextScreen1;
+                carPanel = nextScreen1;
             }
-            s.GetComponent<carChangeScript>().getFirstCar();
+            carPanel.GetComponent<carChangeScript>().getFirstCar();
         }
 
         // The header is hidden when either argument is mainPanel, and shown otherwise.

@@ -109,19 +109,19 @@ public class tCarScript : MonoBehaviour {
 		}
 	
 	}
-	float getNewSpeed(GameObject g1, GameObject g2)
+	float getNewSpeed(GameObject car, GameObject frontCar)
 	{
-		float tempSpeed = g2.GetComponent<tCarScript>().currentSpeed;
+		float frontSpeed = frontCar.GetComponent<tCarScript>().currentSpeed;
 		float currentSpeedTemp = currentSpeed;
-		Vector3 frontCarPos = g2.transform.position;
+		Vector3 frontCarPos = frontCar.transform.position;
 		Vector3 carPos = transform.position;
 		// Gap is front y − 1.5 half-heights − (own y + 2 half-heights). Speed is front speed + 2.5
 		// × (gap − 1), so front 40 with gap 3 gives 45. The current speed is kept when the front
 		// car is faster.
 		float distanceLeft = frontCarPos.y - carDistance*1.5f - (carPos.y + carDistance*2f)  ;
-		float newSpeed = tempSpeed +2.5f*(distanceLeft-1);
+		float newSpeed = frontSpeed +2.5f*(distanceLeft-1);
 	
-		if (tempSpeed > currentSpeedTemp)
+		if (frontSpeed > currentSpeedTemp)
 			newSpeed = currentSpeed;
 		return newSpeed;
 	}

@@ -32,7 +32,7 @@ public class trafficScript : MonoBehaviour {
 		allCars = new GameObject[(trafficSprites[0].Length+trafficSprites[1].Length+trafficSprites[2].Length)*2];
 		mainCar = transform;
 		cScript = mainCar.GetComponent<carScript>();
-		genetaraCars();
+		generateCars();
 		// Starts 100 below the car, so spawning waits until the camera is over 20 from this point.
 		lastPoint = mainCar.position-new Vector3(0f, 100f,0f);
 		trafficStarted = true;
@@ -60,12 +60,12 @@ public class trafficScript : MonoBehaviour {
 		activeGameObjects.Remove(name);
 		passiveGameObjects.Add(name, car);
 	}
-	public void genetaraTraffic()
+	public void generateTraffic()
 	{
 		trafficStarted = true;
 
 	}
-	public void genetaraCars()
+	public void generateCars()
 	{
 		int cnt=0;
 		for (int j=0; j<3; j++)

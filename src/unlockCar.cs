@@ -3,11 +3,11 @@ using UnityEngine;
 public class unlockCar : MonoBehaviour {
 	public GameObject lockScreen, nextScreenButton, nextScreen, currentScreen;
 	public alertDialog ad;
-	float[,] cars;
+	float[,] specs;
 	private UIButton yesButton, noButton;
 	// Use this for initialization
 	void Start () {
-		cars = carSpec.getCarSpecifications();
+		specs = carSpec.getCarSpecifications();
 	
 	}
 
@@ -18,7 +18,7 @@ public class unlockCar : MonoBehaviour {
 
 	void askToBuy()
 	{
-		string s = "Do you want to buy this car ?";
+		string question = "Do you want to buy this car ?";
 		ad = GameObject.Find ("mainGameObject").GetComponent<alertDialog>();
 		yesButton = ad.yesButton;
 		noButton = ad.noButton;
@@ -26,10 +26,10 @@ public class unlockCar : MonoBehaviour {
 		int carChosen = PlayerPrefs.GetInt("selectedCar");
 		// Column 3 of the selected car's spec row is read as its price and compared with the
 		// stored money balance.
-		float cost = cars[carChosen, 3];
+		float cost = specs[carChosen, 3];
 		if (cost>money)
 		{
-			s = "You don't have enough money to buy\n this car. Do you want some free money?";
+			question = "You don't have enough money to buy\n this car. Do you want some free money?";
 			// Only one yes handler should stay attached, so the buy handler is dropped before the
 			// free-money one is added, and the other way round below.
 			EventDelegate.Remove(yesButton.onClick, clickYes);
@@ -41,7 +41,7 @@ public class unlockCar : MonoBehaviour {
 			EventDelegate.Add (yesButton.onClick, clickYes);
 		}
 		EventDelegate.Add (noButton.onClick, clickNo);
-		ad.showDialog(s);
+		ad.showDialog(question);
 	}
 
 	void clickYes()
@@ -49,7 +49,7 @@ public class unlockCar : MonoBehaviour {
 		print("yes clicked");
 		int money = PlayerPrefs.GetInt ("money");
 		int carChosen = PlayerPrefs.GetInt("selectedCar");
-		float cost = cars[carChosen, 3];
+		float cost = specs[carChosen, 3];
 		// The float price is truncated to whole money before it is subtracted.
 		money-=(int)cost;
 		PlayerPrefs.SetInt ("money", money);
