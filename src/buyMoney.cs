@@ -105,7 +105,7 @@ public class buyMoney : MonoBehaviour {
         if (ad_was_shown)
         {
             int money = PlayerPrefs.GetInt("money");
-            money = money += moneyAmount;
+            money += moneyAmount;
             PlayerPrefs.SetInt("money", money);
             GameObject.Find("moneyText").GetComponent<headerMoney>().updateMoney();
             sm.showMessage("Congratulations! You got " + moneyAmount+ " free money!\nNow you have total "+money + " money now");

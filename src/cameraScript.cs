@@ -12,7 +12,6 @@ public class cameraScript : MonoBehaviour {
 	void Update () {
 		// At z = -16 the camera sits 6.5 above; each unit further back adds 0.5.
 		float newPos = followObject.position.y + 6.5f - (16 + transform.position.z) * 0.5f;
-		Vector3 temp = new Vector3(transform.position.x, newPos, transform.position.z);
-		transform.position = temp;
+		transform.position = new Vector3(transform.position.x, newPos, transform.position.z);
 	}
 }

@@ -69,7 +69,6 @@ public class carSpec {
         // the lock screen is shown. Car 3 shows $4000.
         if (lockscreen.activeSelf) {
             UILabel price = GameObject.Find ("carPrice").GetComponent<UILabel> ();
-            int p = (int)specs [carId, 3];
             price.text = "$" + specs[carId,3].ToString ();
         }
     }

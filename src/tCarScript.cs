@@ -89,7 +89,7 @@ public class tCarScript : MonoBehaviour {
 
 	void rayCasting()
 	{
-		Debug.DrawLine((Vector2)new Vector2(transform.position.x,transform.position.y+carDistance*2.5f),(Vector2)new Vector2(transform.position.x,transform.position.y+10), Color.red);
+		Debug.DrawLine(new Vector2(transform.position.x,transform.position.y+carDistance*2.5f),new Vector2(transform.position.x,transform.position.y+10), Color.red);
 		// Casts from 2.5 half-heights ahead to 10 above the centre, on the trafficCars layer only.
 		// The start lies past the car's own extent.
 		RaycastHit2D hit = Physics2D.Linecast(new Vector2(transform.position.x,transform.position.y+carDistance*2.5f),new Vector2(transform.position.x,transform.position.y+10), 1<<LayerMask.NameToLayer("trafficCars"));
@@ -112,7 +112,6 @@ public class tCarScript : MonoBehaviour {
 	float getNewSpeed(GameObject car, GameObject frontCar)
 	{
 		float frontSpeed = frontCar.GetComponent<tCarScript>().currentSpeed;
-		float currentSpeedTemp = currentSpeed;
 		Vector3 frontCarPos = frontCar.transform.position;
 		Vector3 carPos = transform.position;
 		// Gap is front y − 1.5 half-heights − (own y + 2 half-heights). Speed is front speed + 2.5
@@ -121,7 +120,7 @@ public class tCarScript : MonoBehaviour {
 		float distanceLeft = frontCarPos.y - carDistance*1.5f - (carPos.y + carDistance*2f)  ;
 		float newSpeed = frontSpeed +2.5f*(distanceLeft-1);
 	
-		if (frontSpeed > currentSpeedTemp)
+		if (frontSpeed > currentSpeed)
 			newSpeed = currentSpeed;
 		return newSpeed;
 	}
@@ -131,7 +130,7 @@ public class tCarScript : MonoBehaviour {
 			coll.gameObject.GetComponent<tCarScript>().overTook = true;
 			// The hit car is marked overtaken so it is not counted, then dropped 5000 below, where
 			// the 50-behind check returns it to the pool.
-			coll.gameObject.transform.position = (Vector2)new Vector2(0f, coll.gameObject.transform.position.y-5000);
+			coll.gameObject.transform.position = new Vector2(0f, coll.gameObject.transform.position.y-5000);
 		}
 	}
 	void checkPosition()
@@ -146,7 +145,7 @@ public class tCarScript : MonoBehaviour {
 		if(mainCar.transform.position.y - this.transform.position.y > 50)
 		{
 			this.gameObject.SetActive(false);
-			mainCar.GetComponent<trafficScript>().addToPassive( transform.gameObject.name,transform.gameObject );
+			mainCar.GetComponent<trafficScript>().addToPassive( gameObject.name,gameObject );
 
 		}
 	}

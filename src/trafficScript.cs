@@ -81,7 +81,7 @@ public class trafficScript : MonoBehaviour {
 				car.SetActive(false);
 				allCars[cnt++] = car;
 				// Inactive pool cars are parked at random negative coordinates.
-				car.transform.position = (Vector2)new Vector2(Random.Range (0,-1000), Random.Range (0,-1000));
+				car.transform.position = new Vector2(Random.Range (0,-1000), Random.Range (0,-1000));
 				// The name uses cnt after the increment, giving traffic_1 to traffic_N.
 				car.name = "traffic_"+cnt.ToString();
 				passiveGameObjects.Add(car.name, car);
@@ -134,7 +134,7 @@ public class trafficScript : MonoBehaviour {
 							// Gives 10, 13, … 37, used as-is only on first start. Later,
 							// restartCar raises it to at least 40.
 							car.GetComponent<tCarScript>().restartCar(10+i*3, firstStart,isMultiWay, isUK,pos);
-							car.transform.position = (Vector2)v;
+							car.transform.position = v;
 							addToActive (car.name, car);
 						}
 					}
@@ -151,8 +151,6 @@ public class trafficScript : MonoBehaviour {
 	string getRandomCarKey()
 	{
 		var keyList = new List<string>(passiveGameObjects.Keys);
-		int count = passiveGameObjects.Count;
-		string key = keyList[Random.Range( 0, count)];
-		return key;
+		return keyList[Random.Range( 0, passiveGameObjects.Count)];
 	}
 }
