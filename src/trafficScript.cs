@@ -68,7 +68,7 @@ public class trafficScript : MonoBehaviour {
 	public void generateCars()
 	{
 		int cnt=0;
-		for (int j=0; j<3; j++)
+		for (int j=0; j<trafficSprites.Length; j++)
 		{
 			for (int i=0; i<trafficSprites[j].Length*2; i++)
 			{
@@ -112,7 +112,7 @@ public class trafficScript : MonoBehaviour {
 
 					for (int i=0; i<carsToMake; i++)
 					{
-						int pos = Random.Range (0,4);
+						int pos = Random.Range (0,xS.Length);
 						// Normal spawns appear 35 above the camera in one of the four lanes in xS.
 						float y = Camera.main.transform.position.y+35f;
 						if (firstStart)
