@@ -45,7 +45,15 @@ public class RaceTests : GameTest
         run("axis Vertical 1", "wait 6");
         Assert.True(at("road1").y > 60f);
         Assert.False(get("tileset").transform.children[0].gameObject.activeSelf);
-        Assert.Contains(traffic(true), o => o.transform.position.y > at("car").y);
+        // New traffic keeps coming ahead; two cars placed together can knock each other out, so
+        // the car may be past all others for a moment.
+        bool ahead = false;
+        for (int i = 0; i < 3 && !ahead; i++)
+        {
+            ahead = traffic(true).Exists(o => o.transform.position.y > at("car").y);
+            run("wait 0.5");
+        }
+        Assert.True(ahead);
     }
 
     [Fact]
